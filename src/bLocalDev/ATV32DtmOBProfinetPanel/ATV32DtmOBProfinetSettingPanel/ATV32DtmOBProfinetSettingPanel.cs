@@ -10,7 +10,6 @@ using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations.Attributes.Enum;
 using System.Diagnostics;
-using ParametersManager.Valorizations.Attributes.Bitfield;
 using System.Text;
 using IPAddressControlLib;
 using ParametersManager.ATVDescriptor;
