@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 
 using ATV32DtmOBProfinetPanel;
 using GUILibraryInterfaces.Common;
@@ -86,7 +87,26 @@ namespace Example
                     if (parameter != null)
                         parameter.GetAttribute("Value").SetValue(parts[1].Trim());
                     else if (id == "ControlParameters")
-                        ((IAttribute)((ParametersManagerBrick)kernel.GetElement(SYSTEM_DEVICE_MODULE_ID)).GetElement(CONTROL_PARAMETERS_PATH)).SetValue(File.ReadAllText(parts[1].Trim()));
+                    {
+                        // a file that can't be read, or isn't XML, is refused and the device goes on
+                        string controlParameters;
+                        try
+                        {
+                            controlParameters = File.ReadAllText(parts[1].Trim());
+                            if (controlParameters.Length > 0)
+                            {
+                                XmlDocument xmlFormat = new XmlDocument();
+                                xmlFormat.XmlResolver = null;
+                                xmlFormat.LoadXml(controlParameters);
+                            }
+                        }
+                        catch (Exception exception)
+                        {
+                            Console.Error.WriteLine(line + ": " + exception.Message);
+                            continue;
+                        }
+                        ((IAttribute)((ParametersManagerBrick)kernel.GetElement(SYSTEM_DEVICE_MODULE_ID)).GetElement(CONTROL_PARAMETERS_PATH)).SetValue(controlParameters);
+                    }
                 }
             });
             device.IsBackground = true;

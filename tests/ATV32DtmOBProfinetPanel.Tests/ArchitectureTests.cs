@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using IPAddressControlLib;
 using Xunit;
@@ -59,6 +62,37 @@ namespace ATV32DtmOBProfinetPanel.Tests
                 // an empty value raises nothing
                 opened.ControlParameters.SetValue("");
                 Assert.Equal("192.168.1.50", opened.Find<TextBox>("txtIpAddress").Text);
+            }
+        }
+
+        [Fact]
+        public void ExampleRefusesAControlParametersFileItCannotRead()
+        {
+            string invalid = Path.GetTempFileName();
+            File.WriteAllText(invalid, "<ControlParameters>");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "Example.exe ControlParameters.xml");
+            start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardError = true;
+            using (Process example = Process.Start(start))
+            {
+                try
+                {
+                    example.StandardInput.WriteLine("ControlParameters = missing.xml");
+                    example.StandardInput.WriteLine("ControlParameters = " + invalid);
+                    string refused;
+                    while ((refused = example.StandardError.ReadLine()) != null && !refused.StartsWith("ControlParameters = " + invalid))
+                    {
+                    }
+                    Assert.NotNull(refused);
+                    Assert.False(example.WaitForExit(1000));
+                }
+                finally
+                {
+                    example.Kill();
+                    File.Delete(invalid);
+                }
             }
         }
 
