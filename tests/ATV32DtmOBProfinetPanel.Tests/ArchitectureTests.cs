@@ -90,7 +90,8 @@ namespace ATV32DtmOBProfinetPanel.Tests
                 }
                 finally
                 {
-                    example.Kill();
+                    if (!example.HasExited)
+                        example.Kill();
                     File.Delete(invalid);
                 }
             }
