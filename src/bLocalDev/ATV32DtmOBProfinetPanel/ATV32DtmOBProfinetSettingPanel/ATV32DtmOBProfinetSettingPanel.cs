@@ -367,20 +367,20 @@ namespace ATV32DtmOBProfinetPanel
                         {
                             for (int index = 0; index < childNodes.Count; index++)
                             {
-                                string attributeValue = null; string attributeValue1 = null;
+                                string parameterId = null; string lockedForChanges = null;
                                 foreach (XmlAttribute attribute in childNodes[index].Attributes)
                                 {
 
                                     if (attribute.Name == "id")
                                     {
-                                        attributeValue = attribute.Value;
+                                        parameterId = attribute.Value;
                                     }
                                     else if (attribute.Name == "lockedForChanges")
                                     {
-                                        attributeValue1 = attribute.Value;
+                                        lockedForChanges = attribute.Value;
                                     }
                                 }
-                                lockStatusForEthernetParameters.Add(attributeValue, attributeValue1);
+                                lockStatusForEthernetParameters.Add(parameterId, lockedForChanges);
                             }
                         }
                     }
@@ -410,20 +410,20 @@ namespace ATV32DtmOBProfinetPanel
                         {
                             for (int index = 0; index < childNodes.Count; index++)
                             {
-                                string attributeValue = null; string attributeValue1 = null;
+                                string parameterId = null; string parameterValue = null;
                                 foreach (XmlAttribute attribute in childNodes[index].Attributes)
                                 {
 
                                     if (attribute.Name == "id")
                                     {
-                                        attributeValue = attribute.Value;
+                                        parameterId = attribute.Value;
                                     }
                                     else if (attribute.Name.ToLowerInvariant() == "value")
                                     {
-                                        attributeValue1 = attribute.Value;
+                                        parameterValue = attribute.Value;
                                     }
                                 }
-                                valueOfEthernetParameters.Add(attributeValue, attributeValue1);
+                                valueOfEthernetParameters.Add(parameterId, parameterValue);
                             }
                         }
                     }
