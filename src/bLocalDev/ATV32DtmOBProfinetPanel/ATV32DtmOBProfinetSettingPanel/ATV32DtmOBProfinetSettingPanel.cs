@@ -50,7 +50,7 @@ namespace ATV32DtmOBProfinetPanel
         private const string EEPROM_IPS_PATH = "PRM#IPS{0}|ATB#Value";
         private const string EEPROM_IPT_PATH = "PRM#IPT{0}|ATB#Value";
 
-        private const int _NbBytesForMacAddress = 3;
+        private const int _NbParamsForMacAddress = 3;
         private const int _NbParamsForDeviceName = 8;
 
         IAttribute controlParametersAttribute = null;
@@ -509,8 +509,8 @@ namespace ATV32DtmOBProfinetPanel
             {
                 // the Tag of the textBox object is an array of ushort
                 // holding the value of each linked parameter
-                textBox.Tag = new ushort[_NbBytesForMacAddress];
-                for (int index = 0; index < _NbBytesForMacAddress; index++)
+                textBox.Tag = new ushort[_NbParamsForMacAddress];
+                for (int index = 0; index < _NbParamsForMacAddress; index++)
                 {
                     Identifier identifier = new Identifier(textBox, index);
                     RegisterLink(identifier, String.Format(itemToLink, index + 1));
@@ -519,7 +519,7 @@ namespace ATV32DtmOBProfinetPanel
             else
             {
                 textBox.Tag = null;
-                for (int index = 0; index < _NbBytesForMacAddress; index++)
+                for (int index = 0; index < _NbParamsForMacAddress; index++)
                 {
                     Identifier identifier = new Identifier(textBox, index);
                     UnRegisterLink(identifier);
@@ -688,33 +688,33 @@ namespace ATV32DtmOBProfinetPanel
 
 
         }
-        private void UpdateMacAddress(TextBox textBox, int panParamId, ushort panParamVal)
+        private void UpdateMacAddress(TextBox textBox, int macParamId, ushort macParamVal)
         {
             ushort[] deviceMacAddressParamTable = (ushort[])textBox.Tag;
             StringBuilder tempMacAddress = new StringBuilder();
-            StringBuilder tempMacAddress1 = new StringBuilder();
+            StringBuilder dottedMacAddress = new StringBuilder();
 
-            deviceMacAddressParamTable[panParamId] = panParamVal;
-            for (int index = 0; index < _NbBytesForMacAddress; index++)
+            deviceMacAddressParamTable[macParamId] = macParamVal;
+            for (int index = 0; index < _NbParamsForMacAddress; index++)
             {
                 string s = deviceMacAddressParamTable[index].ToString("X").PadLeft(4, '0');
-                string zero = s.Substring(0, 2);
+                string highByte = s.Substring(0, 2);
 
                 s = s.Substring(2, 2);
-                tempMacAddress.Append(s + zero);
+                tempMacAddress.Append(s + highByte);
             }
-            int ip_len = 0;
+            int digitCount = 0;
             if (tempMacAddress != null)
             {
-                string ip_addr = tempMacAddress.ToString();
-                foreach (char ch in ip_addr)
+                string macAddress = tempMacAddress.ToString();
+                foreach (char ch in macAddress)
                 {
-                    tempMacAddress1.Append(ch);
-                    if ((++ip_len % 2) == 0 && ip_len < 11)
-                        tempMacAddress1.Append('.');
+                    dottedMacAddress.Append(ch);
+                    if ((++digitCount % 2) == 0 && digitCount < 11)
+                        dottedMacAddress.Append('.');
                 }
             }
-            textBox.Text = tempMacAddress1.ToString();
+            textBox.Text = dottedMacAddress.ToString();
         }
 
         private void tbDevicename_KeyPress(object sender, KeyPressEventArgs e)
