@@ -97,7 +97,7 @@ namespace ATV32DtmOBProfinetPanel
         }
 
 
-        private void UpateTextBoxWithEnumValue(TextBox textBox)
+        private void UpdateTextBoxWithEnumValue(TextBox textBox)
         {
             AbstractEnumAttribute enumAttribute = textBox.Tag as AbstractEnumAttribute;
             IAttribute iAttribute = textBox.Tag as IAttribute;
@@ -489,7 +489,7 @@ namespace ATV32DtmOBProfinetPanel
                         }
                         else if ((textBox == tbIPARStatus) || (textBox == tbPRFL) || (textBox == tbERR ) || (textBox == tbIPAR))
                         {
-                            UpateTextBoxWithEnumValue(textBox);
+                            UpdateTextBoxWithEnumValue(textBox);
                         }
                         #endregion
                     }
@@ -639,9 +639,9 @@ namespace ATV32DtmOBProfinetPanel
         }
 
       
-        private void UpdateIPMState(UInt16 impValue)
+        private void UpdateIPMState(UInt16 ipmValue)
         {
-            if (impValue == 0)
+            if (ipmValue == 0)
             {
                 LinkIPAddressControlLib(false, IPCipAddressControl, EEPROM_IPA_PATH);
                 LinkIPAddressControlLib(false, IPMipAddressControl, EEPROM_IPS_PATH);
