@@ -131,7 +131,7 @@ namespace ATV32DtmOBProfinetPanel
             {
 
                 UpdateLabelForMasterUpdate();
-                Dictionary<string, string> valueOfEthernetParameters = new Dictionary<string, string>();
+                Dictionary<string, string> valueOfEthernetParameters;
                 ReadValueOfEthernetParameters(controlParametersAttribute.AsString(), out valueOfEthernetParameters);
                 tbDevicename.Text = valueOfEthernetParameters["DeviceName"];
                 if (valueOfEthernetParameters.ContainsKey("AddressMode"))
@@ -251,7 +251,7 @@ namespace ATV32DtmOBProfinetPanel
 
         private void UpdatePANandIPMParameters(List<IParameter> ethernetRestParameterList)
         {
-            byte[] integerArrayForDeviceName = new byte[_NbParamsForDeviceName * 2];
+            byte[] integerArrayForDeviceName;
             foreach (IParameter parameter in ethernetRestParameterList)
             {
                 if (parameter.Id.Equals("IPM"))
@@ -267,9 +267,9 @@ namespace ATV32DtmOBProfinetPanel
                     String asciiStringDevice = Encoding.ASCII.GetString(integerArrayForDeviceName);
 
                     StringBuilder sb = new StringBuilder();
-                    for (int i = (asciiStringDevice.Length) - 1; i >= 0; i--)
+                    for (int i = asciiStringDevice.Length - 1; i >= 0; i--)
                     {
-                        sb = sb.Append(asciiStringDevice[i].ToString().Trim());
+                        sb.Append(asciiStringDevice[i].ToString().Trim());
                     }
                     txtBoxDeviceNameDevice.Text += sb.ToString();
                 }
@@ -308,7 +308,7 @@ namespace ATV32DtmOBProfinetPanel
 
         private void UpdateControlEnableState()
         {
-            Dictionary<string, string> lockStatusForEthernetParameters = new Dictionary<string, string>();
+            Dictionary<string, string> lockStatusForEthernetParameters;
             if (controlParametersAttribute != null && !string.IsNullOrEmpty(controlParametersAttribute.AsString()))
             {
                 ReadLockedForChanges(controlParametersAttribute.AsString(), out lockStatusForEthernetParameters);
@@ -534,17 +534,13 @@ namespace ATV32DtmOBProfinetPanel
             {
                 Identifier identifier = new Identifier(textBox, 0);
                 string pathToAttribute = GetGlobalPath(itemToLink);
-                IEnumerableAttribute enumAttribute = null;
-                IAttribute resourceAttribute =null;
                 if ((textBox == tbIPARStatus) || (textBox == tbPRFL))
                 {
-                    enumAttribute = ElementPath.GetAttribute(pathToAttribute, kernel) as IEnumerableAttribute;
-                    textBox.Tag = enumAttribute;
+                    textBox.Tag = ElementPath.GetAttribute(pathToAttribute, kernel) as IEnumerableAttribute;
                 }
                 else if ((textBox == tbIPAR) || (textBox == tbERR))
                 {
-                    resourceAttribute =  ElementPath.GetAttribute(pathToAttribute, kernel);
-                    textBox.Tag = resourceAttribute;
+                    textBox.Tag = ElementPath.GetAttribute(pathToAttribute, kernel);
                 }
 
                 // a new notification of changed value will be implemented in kernel
