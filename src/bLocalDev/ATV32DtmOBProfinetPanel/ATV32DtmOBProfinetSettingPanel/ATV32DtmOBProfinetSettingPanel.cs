@@ -715,7 +715,7 @@ namespace ATV32DtmOBProfinetPanel
 
         private void tbDevicename_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 ApplyDeviceName();
             }
